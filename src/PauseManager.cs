@@ -29,7 +29,7 @@ public class PauseManager : MonoBehaviour
         panelPause.SetActive(true);
         UIManager.Self().hud.SetActive(false);
     }
-    void UnPaused()
+    public void UnPaused()
     {
         Time.timeScale = 1f;
         panelPause.SetActive(false);
