@@ -34,9 +34,9 @@ public class UpgradeScript : Singleton<UpgradeScript>
         {
             return;
         }
-        // Post-increment stores the old level, then upLvl is one higher, hiding the next button; a
-        // button's id must equal the current level, so each upgrade is bought once and in order.
-        Singleton<PlayerManager>.Self().engineLvl = upLvl++;
+        // The level rises past the bought button, which is hidden; a button's id must equal the
+        // current level, so each upgrade is bought once and in order.
+        Singleton<PlayerManager>.Self().engineLvl = upLvl + 1;
         PlayerManager.Pay(cost);
         engineButtons[upLvl].SetActive(false);
         // Each engine level compounds: two upgrades give forward speed ×1.08² ≈ ×1.166.
@@ -51,7 +51,7 @@ public class UpgradeScript : Singleton<UpgradeScript>
         {
             return;
         }
-        Singleton<PlayerManager>.Self().hullLvl = upLvl++;
+        Singleton<PlayerManager>.Self().hullLvl = upLvl + 1;
         PlayerManager.Pay(cost);
         hullButtons[upLvl].SetActive(false);
         // Each hull level adds 50 max HP and fully heals the boat.
