@@ -85,7 +85,7 @@ public class DayNightCycle : Singleton<DayNightCycle> {
 
         // Thickness falls from the night value at dot 0 to the day value at dot 1. At dot 0.5 with
         // the defaults, that is 0.635.
-        SkyMat.SetFloat("AtmosphereThickness", _Intensity);
+        SkyMat.SetFloat("_AtmosphereThickness", _Intensity);
 
         // Night starts at dot 0.2, and the sun turns at a different speed by day and by night.
         if (dot > 0.2f) {
