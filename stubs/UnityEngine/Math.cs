@@ -112,7 +112,5 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
         }
-
-        public override string ToString() => $"RGBA({r:F2}, {g:F2}, {b:F2}, {a:F2})";
     }
 }
