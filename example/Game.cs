@@ -141,7 +141,7 @@ public class Game
         fade = Make("Fade", null, false);
         player.FadeImage = fade.AddComponent<Image>();
         player.FadeImage.color = new Color(0, 0, 0, 0);
-        (player.gold, player.FadeSpeed, player.fishNbText) = (50, 0.02f, ui.fishNb);
+        (player.gold, player.FadeSpeed) = (50, 0.02f);
         player.nets = new[]
         {
             NetOf("Base net", new[] { 1 }, 3, 0), NetOf("Mesh net", new[] { 1, 2 }, 5, 20), NetOf("Trawl", new[] { 2, 3 }, 8, 40),
