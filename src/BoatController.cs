@@ -67,7 +67,7 @@ public class BoatController : Singleton<BoatController> {
     private void VerticalMove(float speed, float maxSpeed) {
         // Force is scaled by the axis value, so a half push on a stick gives half thrust. The
         // speed cap below applies to the whole velocity, not just the forward part.
-        body.AddForce(speed * Input.GetAxis("Vertical") * transform.forward * Time.fixedDeltaTime);
+        body.AddForce(speed * Input.GetAxis("Vertical") * transform.forward * Time.deltaTime);
         if (body.velocity.magnitude > maxSpeed) {
             body.velocity = body.velocity.normalized * maxSpeed;
         }
@@ -75,7 +75,7 @@ public class BoatController : Singleton<BoatController> {
 
     private void HorizontalMove() {
         if (Input.GetAxis("Horizontal") != 0) {
-            float rotation = horizontalSpeed * Input.GetAxis("Horizontal") * Time.fixedDeltaTime;
+            float rotation = horizontalSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
             // Only the yaw is rebuilt, so any pitch or roll on the body is reset to zero every
             // turn.
             body.MoveRotation(Quaternion.Euler(0, body.rotation.eulerAngles.y + rotation, 0));

@@ -15,8 +15,9 @@ public class Docking : Singleton<Docking> {
             if (!ImageDocking.IsActive()) {
                 ImageDocking.gameObject.SetActive(true);
             }
-            // isDocked blocks a second dock while the first is still moving in.
-            if (Input.GetButtonDown("Dock") && !isDocked) {
+            // isDocked blocks a second dock while the first is still moving in. The held button is
+            // read, as a one-frame press can fall between physics steps.
+            if (Input.GetButton("Dock") && !isDocked) {
                 isDocked = true;
                 ImageDocking.gameObject.SetActive(false);
                 // The whole boat object is moved: the root holding the Rigidbody, not the trigger

@@ -44,6 +44,7 @@ public class Fishing : Singleton<Fishing>
     private float InitNetPos;
     private bool NetIsDown = true;
     private Poisson fishToInst;
+    private int netInWater;
 
 
 
@@ -68,18 +69,20 @@ public class Fishing : Singleton<Fishing>
 
         if (Input.GetButtonDown("Fishing")) //si le joueur peche et qu'il a des filets 
         {
-            // The count is checked for the selected net. A net with zero stock shows the no-net
-            // message instead of fishing.
-            if (PlayerManager.Self().netCount[PlayerManager.Self().currentNet] > 0)
+            // The count is checked for the selected net when it is lowered. A net with zero stock
+            // shows the no-net message instead of fishing; a net already out can still be raised.
+            if (!NetIsDown || PlayerManager.Self().netCount[PlayerManager.Self().currentNet] > 0)
             {
                 // NetIsDown is true while the net is stowed, so pressing the button lowers it;
-                // otherwise the press raises it.
+                // otherwise the press raises it once it is in the water, and is ignored while it
+                // moves or unloads.
                 if (NetIsDown) //si le filet est en bas
                 {
+                    netInWater = PlayerManager.Self().currentNet;
                     MaxFish = PlayerManager.Self().nets[PlayerManager.Self().currentNet].capacity;
                     StartCoroutine(NetDown());//il peche 
                 }
-                else
+                else if (Net.transform.localPosition.y <= NetInWaterPos)
                 {
                     StartCoroutine(NetUp());
                 }
@@ -202,13 +205,13 @@ public class Fishing : Singleton<Fishing>
             CurrentFish++;
         }
 
-        // The loop ends past capacity when CurrentFish reaches MaxFish+1. An overfilled net is
-        // used up unless it is net 0, and the catch is lost.
+        // The loop ends past capacity when CurrentFish reaches MaxFish+1. The overfilled net, the
+        // one that was lowered, is used up unless it is net 0, and the catch is lost.
         if (CurrentFish > MaxFish)
         {
-            if (PlayerManager.Self().currentNet != 0)
+            if (netInWater != 0)
             {
-                PlayerManager.Self().netCount[PlayerManager.Self().currentNet]--;//enleve un filet 
+                PlayerManager.Self().netCount[netInWater]--;//enleve un filet 
             }
             CurrentFish = 0;
             StartCoroutine("NetUp");// remonte le filet 

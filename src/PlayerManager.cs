@@ -61,9 +61,8 @@ public class PlayerManager : Singleton<PlayerManager> {
     public void Damages(int damage) {
         currentHp -= damage;
         UIManager.Self().HpModifier();
-        // Hits that land during the death fade go through again, because isDead is not checked
-        // here.
-        if (currentHp <= 0) {
+        // Hits that land during the death fade still lower hp, but Death starts only once.
+        if (currentHp <= 0 && !isDead) {
             isDead = true;
             StartCoroutine("Death");
         }

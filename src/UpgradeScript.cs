@@ -74,6 +74,7 @@ public class UpgradeScript : Singleton<UpgradeScript>
     public IEnumerator FishMoneyFeedback(int fishCount, int benefit)
     {
         soldFishsText.gameObject.SetActive(true);
+        soldFishsText.color = Color.yellow;
         soldFishsText.text = "You earned " + benefit.ToString() + " gold by selling " + fishCount.ToString() + " fishes.";
         yield return new WaitForSeconds(soldFishsDisplayTime);
         Color textColor = Color.yellow;

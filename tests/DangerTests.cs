@@ -51,7 +51,7 @@ public class DangerTests
         Assert.True(PlayerManager.Self().isDead);
         Assert.True(game.fade.activeSelf);
         Assert.True(game.sharks[1].TargetTransformPos == Vector3.zero);
-        game.Type("frames 220");
+        game.Type("frames 10", "hit 4", "frames 210");
         Assert.False(PlayerManager.Self().isDead);
         Assert.False(game.fade.activeSelf);
         Assert.True(game.boat.transform.position == new Vector3(10, 0, -40));

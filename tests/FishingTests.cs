@@ -30,6 +30,31 @@ public class FishingTests
     }
 
     [Fact]
+    public void PressesWhileTheNetMovesOrUnloadsAreIgnored()
+    {
+        Game game = Start.Playing();
+        game.Type("press Fishing", "frames 5", "press Fishing", "frames 125");
+        Assert.True(Fishing.Self().Net.transform.localPosition.y <= -1);
+        Assert.Equal(2, Fishing.Self().CurrentFish);
+        game.Type("press Fishing", "frames 5", "press Fishing", "frames 60");
+        Assert.Equal(2, Fishing.Self().Onboardfish.Count);
+    }
+
+    [Fact]
+    public void ANetOutIsRaisedAndUsedUpEvenAfterSwitchingToAnEmptyNet()
+    {
+        Game game = Start.Playing();
+        game.Type("press Fishing", "frames 130", "press Net1", "frames 1", "press Fishing", "frames 60");
+        Assert.False(game.textNoNets.activeSelf);
+        Assert.Equal(2, Fishing.Self().Onboardfish.Count);
+
+        PlayerManager.Self().netCount[1] = 1;
+        game.Type("press Fishing", "frames 30", "press Net2", "frames 400");
+        Assert.Equal(0, PlayerManager.Self().netCount[1]);
+        Assert.Equal(0, PlayerManager.Self().netCount[2]);
+    }
+
+    [Fact]
     public void AFishTooBigForTheNetShowsTheBadNetMessageAndRaisesTheNet()
     {
         Game game = Start.Playing();

@@ -24,6 +24,7 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
         public static bool GetButtonDown(string buttonName) => down.Contains(buttonName);
+        public static bool GetButton(string buttonName) => down.Contains(buttonName);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key.ToString());
 
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
