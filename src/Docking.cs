@@ -59,11 +59,11 @@ public class Docking : Singleton<Docking> {
 
     IEnumerator MoveToDock(GameObject player) {
         // The boat needs to land exactly on the dock position. The step grows as the distance
-        // shrinks, because _Rand is 1/distance.
+        // shrinks, because _InverseDistance is 1/distance.
         while (player.transform.position != transform.position) {
-            float _Rand = 1f / Vector3.Distance(transform.position, player.transform.position);
-            player.transform.rotation = Quaternion.Lerp(player.transform.rotation, Quaternion.LookRotation((transform.position - player.transform.position).normalized), _Rand * RotateSpeed);
-            player.transform.position = Vector3.Lerp(player.transform.position, transform.position, _Rand * DockingSpeed);
+            float _InverseDistance = 1f / Vector3.Distance(transform.position, player.transform.position);
+            player.transform.rotation = Quaternion.Lerp(player.transform.rotation, Quaternion.LookRotation((transform.position - player.transform.position).normalized), _InverseDistance * RotateSpeed);
+            player.transform.position = Vector3.Lerp(player.transform.position, transform.position, _InverseDistance * DockingSpeed);
             yield return 0;
         }
 

@@ -196,12 +196,12 @@ public class Fishing : Singleton<Fishing>
             // The wait is inverse to the boat's squared speed, so a faster boat catches faster. At
             // speed 2 with Sensivity 8 the wait is 2 s. A stopped boat gives infinity, which
             // MaxFishTime caps.
-            float _Rand = (1f / BoatController.Self().body.velocity.sqrMagnitude) * Sensivity;
-            if (_Rand > MaxFishTime)
+            float _Wait = (1f / BoatController.Self().body.velocity.sqrMagnitude) * Sensivity;
+            if (_Wait > MaxFishTime)
             {
-                _Rand = MaxFishTime;
+                _Wait = MaxFishTime;
             }
-            yield return new WaitForSeconds(_Rand);
+            yield return new WaitForSeconds(_Wait);
             CurrentFish++;
         }
 
@@ -227,17 +227,17 @@ public class Fishing : Singleton<Fishing>
     private Poisson GetCurrentFish()//renvoie le poisson le plus proche de l'heure actuelle
     {
         Poisson _Poisson = zones[currentZonePeche].poissons[0];
-        float _Pos = Mathf.Abs(_Poisson.spawnHour - DayNightCycle.Self().Hour);
+        float _Gap = Mathf.Abs(_Poisson.spawnHour - DayNightCycle.Self().Hour);
 
 
-        foreach (Poisson _Poissonwhile in zones[currentZonePeche].poissons)
+        foreach (Poisson _Candidate in zones[currentZonePeche].poissons)
         {
-            float _newPoss = Mathf.Abs(_Poissonwhile.spawnHour - DayNightCycle.Self().Hour);
+            float _NewGap = Mathf.Abs(_Candidate.spawnHour - DayNightCycle.Self().Hour);
 
-            if (_newPoss < _Pos)
+            if (_NewGap < _Gap)
             {
-                _Poisson = _Poissonwhile;
-                _Pos = _newPoss;
+                _Poisson = _Candidate;
+                _Gap = _NewGap;
             }
         }
 

@@ -18,12 +18,12 @@ public class Squale : MonoBehaviour {
     void Update() {
         // Vector3.zero means "no target", so a real target at the world origin would be ignored.
         if (TargetTransformPos != Vector3.zero && !IsDocked) {
-            float _Rand = 1f / Vector3.Distance(TargetTransformPos, transform.position);
+            float _InverseDistance = 1f / Vector3.Distance(TargetTransformPos, transform.position);
             if (Vector3.Distance(transform.position, TargetTransformPos) > StopDist) {
                 // The target is flattened to the shark's own height so it never dives or rises.
                 TargetTransformPos.y = transform.position.y;
-                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation((TargetTransformPos - transform.position).normalized), _Rand * SqualeRotSpeed);
-                transform.position = Vector3.Lerp(transform.position, TargetTransformPos, _Rand * SqualeSpeed);
+                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation((TargetTransformPos - transform.position).normalized), _InverseDistance * SqualeRotSpeed);
+                transform.position = Vector3.Lerp(transform.position, TargetTransformPos, _InverseDistance * SqualeSpeed);
             }
             else if (NextAtk && Vector3.Distance(transform.position, TargetTransformPos) < 2) {
                 NextAtk = false;
