@@ -18,10 +18,10 @@ public abstract class Singleton <Type> : MonoBehaviour where Type : MonoBehaviou
         {
             // Resources.FindObjectsOfTypeAll also returns inactive objects and prefab assets, so
             // the result has to be filtered before use.
-            var type = Resources.FindObjectsOfTypeAll<Type>();
+            var instances = Resources.FindObjectsOfTypeAll<Type>();
 
             //No instances of this type of singleton were found.
-            if(type.Length < 1)
+            if(instances.Length < 1)
             {
                 Debug.LogError("No Singleton of the correct type were found.");
                 // Returns null, so callers that dereference Self() directly will throw if no
@@ -31,7 +31,7 @@ public abstract class Singleton <Type> : MonoBehaviour where Type : MonoBehaviou
 
 
             //We get the real gameobject ignoring the prefabs
-            var actualGameobjects = GetRealGameObjects(type);
+            var actualGameobjects = GetRealGameObjects(instances);
 
             //At least one gameobject was found.
             if(actualGameobjects.Count > 0)
