@@ -11,7 +11,7 @@ public class LightHouse : Singleton<LightHouse> {
         // that DayNightCycle uses.
         while (DayNightCycle.Self().dot <= 0.2f) {
             // The turn is a fixed amount per frame, with no deltaTime.
-            lightHouse.transform.Rotate(new Vector3(0, 1, 0) * speed, Space.World);
+            lightHouse.transform.Rotate(Vector3.up * speed, Space.World);
             yield return null;
         }
     }
